@@ -1,0 +1,16 @@
+using System;
+using System.Data;
+
+namespace CeaseFireLibrary
+{
+    // Reads of the CeaseFire database.
+    public static class InformationManager
+    {
+        // The active employee with this code and password, with his office; null when there is none.
+        public static DataRow GetLoginDetail(string code, string password)
+        {
+            return DataHelper.GetRow("SELECT e.*, o.OfficeName FROM EmployeeMaster e JOIN OfficeMaster o ON o.OfficeID = e.OfficeID"
+                + " WHERE e.EmployeeCode = @p0 AND e.Password = @p1 AND e.IsActive", code, password);
+        }
+    }
+}
