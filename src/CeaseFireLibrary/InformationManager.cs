@@ -12,5 +12,12 @@ namespace CeaseFireLibrary
             return DataHelper.GetRow("SELECT e.*, o.OfficeName FROM EmployeeMaster e JOIN OfficeMaster o ON o.OfficeID = e.OfficeID"
                 + " WHERE e.EmployeeCode = @p0 AND e.Password = @p1 AND e.IsActive", code, password);
         }
+
+        // The employee's events, by date.
+        public static DataSet GetPlanner(Guid employeeID)
+        {
+            return DataHelper.GetDataSet("SELECT EventID, to_char(EventDate, 'DD/MM/YYYY') AS \"Event Date\", Title AS \"Title\","
+                + " Description AS \"Description\" FROM Event WHERE CreatedBy = @p0 ORDER BY EventDate, CreatedDate", employeeID);
+        }
     }
 }
