@@ -19,5 +19,12 @@ namespace CeaseFireLibrary
             return DataHelper.GetDataSet("SELECT EventID, to_char(EventDate, 'DD/MM/YYYY') AS \"Event Date\", Title AS \"Title\","
                 + " Description AS \"Description\" FROM Event WHERE CreatedBy = @p0 ORDER BY EventDate, CreatedDate", employeeID);
         }
+
+        // That year's holidays, by date.
+        public static DataSet GetHolidayList(int year)
+        {
+            return DataHelper.GetDataSet("SELECT to_char(HolidayDate, 'DD/MM/YYYY') AS \"Holiday Date\", HolidayName AS \"Holiday\""
+                + " FROM HolidayMaster WHERE extract(year FROM HolidayDate) = @p0 ORDER BY HolidayDate", year);
+        }
     }
 }
