@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace CeaseFireLibrary
 {
@@ -25,6 +26,35 @@ namespace CeaseFireLibrary
         {
             return DataHelper.GetDataSet("SELECT to_char(HolidayDate, 'DD/MM/YYYY') AS \"Holiday Date\", HolidayName AS \"Holiday\""
                 + " FROM HolidayMaster WHERE extract(year FROM HolidayDate) = @p0 ORDER BY HolidayDate", year);
+        }
+
+        // The blogs the employee wrote today, with the office or employee each is for.
+        public static DataSet GetBlogsCurrentDateOnly(Guid employeeID)
+        {
+            return DataHelper.GetDataSet("SELECT b.BlogsID, b.BlogsCategory AS \"Blogs Category\", b.Subject AS \"Subject\", b.BlogsFor AS \"Blogs For\","
+                + " coalesce(o.OfficeName, e.EmployeeCode || ' - ' || e.EmployeeName) AS \"Company/User Name\", b.Blogs AS \"Blogs\" FROM Blogs b"
+                + " LEFT JOIN OfficeMaster o ON o.OfficeID = b.BlogsForID LEFT JOIN EmployeeMaster e ON e.EmployeeID = b.BlogsForID"
+                + " WHERE b.CreatedBy = @p0 AND b.CreatedDate >= @p1 ORDER BY b.CreatedDate", employeeID, DateTime.Today);
+        }
+
+        private static string[] GetSuggestion(string sql, params object[] args)
+        {
+            return DataHelper.GetTable(sql, args).Rows.Cast<DataRow>().Select(row => row[0].ToString()).ToArray();
+        }
+
+        // "CODE - NAME" of the offices under the office named parentOfficeName whose code or name starts with prefixText.
+        public static string[] GetOfficeByParentOfficeSuggestion(string prefixText, int count, string parentOfficeName)
+        {
+            return GetSuggestion("SELECT o.OfficeCode || ' - ' || o.OfficeName FROM OfficeMaster o JOIN OfficeMaster p ON p.OfficeID = o.ParentOfficeID"
+                + " WHERE p.OfficeName = @p0 AND (o.OfficeCode ILIKE @p1 || '%' OR o.OfficeName ILIKE @p1 || '%') ORDER BY 1 LIMIT @p2",
+                parentOfficeName, prefixText, count);
+        }
+
+        // "CODE - NAME" of the active employees of the office whose code or name starts with prefixText.
+        public static string[] GetActiveUserByOfficeSuggestion(string prefixText, int count, string officeID)
+        {
+            return GetSuggestion("SELECT EmployeeCode || ' - ' || EmployeeName FROM EmployeeMaster WHERE OfficeID = @p0::uuid AND IsActive"
+                + " AND (EmployeeCode ILIKE @p1 || '%' OR EmployeeName ILIKE @p1 || '%') ORDER BY 1 LIMIT @p2", officeID, prefixText, count);
         }
     }
 }

@@ -263,7 +263,7 @@ public partial class CommonModule_Blogs : System.Web.UI.Page
                 }
                 else
                 {
-                    BlogsForID = CeaseFireLibrary.PKMaster.GetEmployeeID(txtBlogsFor.Text);
+                    BlogsForID = CeaseFireLibrary.PKMaster.GetEmployeeID(CeaseFireLibrary.Helper.GetCode(txtBlogsFor.Text));
                 }
                 if (BlogsForID == Guid.Empty)
                 {
