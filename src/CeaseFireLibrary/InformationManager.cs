@@ -14,6 +14,21 @@ namespace CeaseFireLibrary
                 + " WHERE e.EmployeeCode = @p0 AND e.Password = @p1 AND e.IsActive", code, password);
         }
 
+        // The employee's office, "CODE - NAME", address, city, state and contact details.
+        public static DataRow GetEmployeeDetail(Guid employeeID)
+        {
+            return DataHelper.GetRow("SELECT o.OfficeName AS \"Office Name\", e.EmployeeCode || ' - ' || e.EmployeeName AS \"User Name\","
+                + " e.PresentAdd1 AS \"Address1\", e.PresentAdd2 AS \"Address2\", c.CityName AS \"City\", s.StateName AS \"State\","
+                + " e.OfficeMobile AS \"Mobile No\", e.OfficePhone AS \"Phone No\", e.OfficeEmailID AS \"Email\" FROM EmployeeMaster e"
+                + " JOIN OfficeMaster o ON o.OfficeID = e.OfficeID LEFT JOIN CityMaster c ON c.CityID = e.PresentCityID"
+                + " LEFT JOIN StateMaster s ON s.StateID = e.PresentStateID WHERE e.EmployeeID = @p0", employeeID);
+        }
+
+        public static DataRow GetEmployeeRow(Guid employeeID)
+        {
+            return DataHelper.GetRow("SELECT * FROM EmployeeMaster WHERE EmployeeID = @p0", employeeID);
+        }
+
         // The employee's events, by date.
         public static DataSet GetPlanner(Guid employeeID)
         {

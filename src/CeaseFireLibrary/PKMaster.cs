@@ -22,5 +22,15 @@ namespace CeaseFireLibrary
         {
             return GetID("SELECT EmployeeID FROM EmployeeMaster WHERE EmployeeCode = @p0", code);
         }
+
+        public static Guid GetCityID(string name)
+        {
+            return GetID("SELECT CityID FROM CityMaster WHERE upper(CityName) = upper(@p0)", name);
+        }
+
+        public static Guid GetStateIDByName(string name)
+        {
+            return GetID("SELECT StateID FROM StateMaster WHERE upper(StateName) = upper(@p0)", name);
+        }
     }
 }
