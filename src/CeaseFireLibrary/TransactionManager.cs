@@ -48,5 +48,13 @@ namespace CeaseFireLibrary
         {
             return DataHelper.Execute("DELETE FROM " + table + " WHERE " + row.Table.Columns[0].ColumnName + " = @p0", row[0]) > 0;
         }
+
+        // "SUCCESS" when oldPassword is the employee's password, which then becomes newPassword; else a message for the user.
+        public static string ResetPassword(Guid employeeID, string oldPassword, string newPassword)
+        {
+            int rows = DataHelper.Execute("UPDATE EmployeeMaster SET Password = @p2 WHERE EmployeeID = @p0 AND Password = @p1",
+                employeeID, oldPassword, newPassword);
+            return rows > 0 ? "SUCCESS" : "Old password is wrong !";
+        }
     }
 }
