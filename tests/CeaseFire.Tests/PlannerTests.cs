@@ -27,6 +27,10 @@ namespace CeaseFire.Tests
             site.Click("lnkDelete", null, site.Row("<td>RENAMED</td>"));
             Assert.DoesNotContain("RENAMED", site.Html);
             Assert.Contains("<td>SECOND</td>", site.Html);
+
+            Assert.Contains("not recognized as a valid DateTime",
+                site.Click("htmlSave", new() { ["txtEventDate"] = "2030-12-25", ["txtTitle"] = "Bad date", ["txtDescription"] = "x" }));
+            Assert.DoesNotContain("BAD DATE", site.Html);
         }
     }
 }

@@ -20,6 +20,7 @@ namespace CeaseFire.Tests
             Assert.Contains("value=\"CEASEFIRE\"", site.Html);
             Assert.DoesNotContain("btnLogin", site.Html);
             Assert.Contains("Please enter valid mobile no. !", site.Click("btnSave", new() { ["txtMobileNo"] = "987654321" }));
+            Assert.Contains("Please enter valid phone no. !", site.Click("btnSave", new() { ["txtMobileNo"] = "9876543210", ["txtPhoneNo"] = "12345" }));
             Assert.Equal(DBNull.Value, Site.Sql("SELECT OfficeMobile FROM EmployeeMaster WHERE EmployeeCode = @p0", code));
 
             site.Click("btnSave", new() { ["txtAddress1"] = "1 Main Road", ["txtAddress2"] = "North", ["txtCity"] = "city " + tag, ["txtState"] = "STATE " + tag,
