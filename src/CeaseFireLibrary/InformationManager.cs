@@ -11,7 +11,7 @@ namespace CeaseFireLibrary
         public static DataRow GetLoginDetail(string code, string password)
         {
             return DataHelper.GetRow("SELECT e.*, o.OfficeName FROM EmployeeMaster e JOIN OfficeMaster o ON o.OfficeID = e.OfficeID"
-                + " WHERE e.EmployeeCode = @p0 AND e.Password = @p1 AND e.IsActive", code, password);
+                + " WHERE e.EmployeeCode = @p0 AND e.Password = crypt(@p1, e.Password) AND e.IsActive", code, password);
         }
 
         // The employee's office, "CODE - NAME", address, city, state and contact details.

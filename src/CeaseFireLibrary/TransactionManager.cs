@@ -52,7 +52,7 @@ namespace CeaseFireLibrary
         // "SUCCESS" when oldPassword is the employee's password, which then becomes newPassword; else a message for the user.
         public static string ResetPassword(Guid employeeID, string oldPassword, string newPassword)
         {
-            int rows = DataHelper.Execute("UPDATE EmployeeMaster SET Password = @p2 WHERE EmployeeID = @p0 AND Password = @p1",
+            int rows = DataHelper.Execute("UPDATE EmployeeMaster SET Password = crypt(@p2, gen_salt('bf')) WHERE EmployeeID = @p0 AND Password = crypt(@p1, Password)",
                 employeeID, oldPassword, newPassword);
             return rows > 0 ? "SUCCESS" : "Old password is wrong !";
         }

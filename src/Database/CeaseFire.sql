@@ -1,4 +1,6 @@
 -- CeaseFire database (PostgreSQL). The key is each table's first column.
+CREATE EXTENSION IF NOT EXISTS pgcrypto;
+
 CREATE TABLE OfficeMaster (
     OfficeID uuid PRIMARY KEY,
     OfficeCode text NOT NULL,
@@ -21,7 +23,7 @@ CREATE TABLE EmployeeMaster (
     EmployeeID uuid PRIMARY KEY,
     EmployeeCode text NOT NULL UNIQUE,
     EmployeeName text NOT NULL,
-    Password text NOT NULL,
+    Password text NOT NULL, -- bcrypt hash: crypt(password, gen_salt('bf'))
     OfficeID uuid NOT NULL,
     IsActive boolean NOT NULL DEFAULT true,
     OfficeMobile text,
@@ -63,4 +65,4 @@ CREATE TABLE Blogs (
 INSERT INTO OfficeMaster (OfficeID, OfficeCode, OfficeName) VALUES
     ('00000000-0000-0000-0000-000000000001', 'CF', 'CEASEFIRE');
 INSERT INTO EmployeeMaster (EmployeeID, EmployeeCode, EmployeeName, Password, OfficeID) VALUES
-    ('00000000-0000-0000-0000-000000000002', 'ADMIN', 'ADMINISTRATOR', 'admin', '00000000-0000-0000-0000-000000000001');
+    ('00000000-0000-0000-0000-000000000002', 'ADMIN', 'ADMINISTRATOR', crypt('admin', gen_salt('bf')), '00000000-0000-0000-0000-000000000001');

@@ -17,9 +17,10 @@ namespace CeaseFire.Tests
                 site.Click("btnSave", new() { ["txtOldPassword"] = "pw", ["txtNewPassword"] = "new", ["txtConfirmPassword"] = "other" }));
             Assert.Contains("Old password is wrong !",
                 site.Click("btnSave", new() { ["txtOldPassword"] = "bad", ["txtNewPassword"] = "new", ["txtConfirmPassword"] = "new" }));
-            Assert.Equal("pw", Site.Sql("SELECT Password FROM EmployeeMaster WHERE EmployeeCode = @p0", code));
+            Assert.Equal(true, Site.Sql("SELECT Password = crypt('pw', Password) FROM EmployeeMaster WHERE EmployeeCode = @p0", code));
 
             site.Click("btnSave", new() { ["txtOldPassword"] = "pw", ["txtNewPassword"] = "new", ["txtConfirmPassword"] = "new" });
+            Assert.NotEqual("new", Site.Sql("SELECT Password FROM EmployeeMaster WHERE EmployeeCode = @p0", code));
             site.Click("btnLogin");
             Assert.EndsWith("/LogIn.aspx", site.Page.AbsolutePath);
             Assert.Contains("Invalid user code or password !", site.LogIn(code, "pw"));

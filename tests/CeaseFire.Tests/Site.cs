@@ -91,7 +91,7 @@ namespace CeaseFire.Tests
         public static string NewEmployee(string name = "TEST EMPLOYEE")
         {
             string code = "T" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
-            Sql("INSERT INTO EmployeeMaster (EmployeeID, EmployeeCode, EmployeeName, Password, OfficeID) VALUES (@p0, @p1, @p2, 'pw', @p3)",
+            Sql("INSERT INTO EmployeeMaster (EmployeeID, EmployeeCode, EmployeeName, Password, OfficeID) VALUES (@p0, @p1, @p2, crypt('pw', gen_salt('bf')), @p3)",
                 Guid.NewGuid(), code, name, new Guid(CompanyID));
             return code;
         }
