@@ -36,8 +36,7 @@ public partial class CommonModule_HolidayList : System.Web.UI.Page
     {
         try
         {
-            DataSet dataSet = CeaseFireLibrary.InformationManager.GetHolidayList(Year);
-            grdHoliday.DataSource = dataSet;
+            grdHoliday.DataSource = CeaseFireLibrary.InformationManager.GetHolidayList(Year);
             grdHoliday.DataBind();
             lblYear.Text = Year.ToString();
         }
