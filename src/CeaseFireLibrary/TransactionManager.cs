@@ -14,7 +14,7 @@ namespace CeaseFireLibrary
             return DataHelper.GetTable("SELECT * FROM " + table + " WHERE false").NewRow();
         }
 
-        private static DataColumn[] SetColumns(DataRow row)
+        private static DataColumn[] ColumnsWithValues(DataRow row)
         {
             return row.Table.Columns.Cast<DataColumn>().Where(column => !row.IsNull(column)).ToArray();
         }
@@ -27,7 +27,7 @@ namespace CeaseFireLibrary
                 row["CreatedBy"] = SessionManager.EmployeeID;
                 row["CreatedDate"] = DateTime.Now;
             }
-            DataColumn[] columns = SetColumns(row);
+            DataColumn[] columns = ColumnsWithValues(row);
             DataHelper.Execute("INSERT INTO " + table + " (" + string.Join(", ", columns.Select(column => column.ColumnName))
                 + ") VALUES (" + string.Join(", ", columns.Select((column, i) => "@p" + i)) + ")",
                 columns.Select(column => row[column]).ToArray());
@@ -36,7 +36,7 @@ namespace CeaseFireLibrary
         // Updates the row's non-null columns by its key.
         public static void Update(DataRow row, string table)
         {
-            DataColumn[] columns = SetColumns(row).Skip(1).ToArray();
+            DataColumn[] columns = ColumnsWithValues(row).Skip(1).ToArray();
             List<object> args = columns.Select(column => row[column]).ToList();
             args.Add(row[0]);
             DataHelper.Execute("UPDATE " + table + " SET " + string.Join(", ", columns.Select((column, i) => column.ColumnName + " = @p" + i))
